@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class MoveTowardsCoaster5 : MonoBehaviour {
+	
+	private Transform target;
+	private float speed = 1.5f;
+	/// <summary>
+	/// Once set, the rider stops walking for good, since nothing here clears it.
+	/// </summary>
+	private bool ReachedAtStop;
+
+	private void Start()
+	{
+	
+		target = GameObject.Find("Coaster5Target ").transform;
+	}
+
+	private void Update()
+	{
+		if(!ReachedAtStop)
+		{
+		transform.LookAt (target);
+		float step = speed * Time.deltaTime; 
+	    transform.position = Vector3.MoveTowards (transform.position, target.position, step) ;
+		Debug.Log ("update");
+		}
+	}
+	
+	private void OnTriggerEnter(Collider Other)
+	{
+		// Only a Cart2 trigger boards the rider, and other collisions are ignored.
+		if (Other.gameObject.CompareTag ("Cart2")) {
+			ReachedAtStop=true;
+			GetComponent<Animator> ().SetBool ("ReachAtStop", true);
+			transform.position = target.position;
+            transform.rotation = target.rotation;
+			transform.parent = Other.gameObject.transform;
+		}
+	}
+}
