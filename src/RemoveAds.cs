@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using Heyzap;
+using admob;
 using UnityEngine.Advertisements;
 /// <summary>
 /// Cash and the ad-removal flag live in the PlayerPrefs keys "Cash" and "AdsRemove". MainMenu reads
