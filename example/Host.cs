@@ -58,7 +58,7 @@ public static class Host
         return "unknown command " + words[0];
     }
 
-    /// <summary>The scene's name, its active objects with each Text and Image, and the ad banner.</summary>
+    /// <summary>The scene's name, its active objects with where they stand and face, each Text and Image, and the ad banner.</summary>
     static string Screen()
     {
         StringBuilder screen = new StringBuilder($"scene {Engine.scene} \"{Engine.sceneName}\"\n");
@@ -66,6 +66,9 @@ public static class Host
         foreach (GameObject go in Engine.objects.Where(o => o.activeInHierarchy))
         {
             screen.Append("  " + go.name);
+            Vector3 position = go.transform.position, facing = go.transform.forward;
+            if (position.magnitude > 0f) screen.Append(" at " + position);
+            if (facing.z < 0.9999f) screen.Append(" facing " + facing);
             Text text = go.GetComponent<Text>();
             Image image = go.GetComponent<Image>();
             if (text != null) screen.Append($" \"{text.text}\"");

@@ -10,8 +10,8 @@ public static class Scenes
     {
         ("Loading", Loading),
         ("Main Menu", MenuScene),
-        ("Rikhshaw Selection", () => { }),
-        ("Level Selection", () => { }),
+        ("Rikhshaw Selection", SelectionScene),
+        ("Level Selection", LevelScene),
         ("Gameplay", () => { }),
     };
 
@@ -27,6 +27,13 @@ public static class Scenes
         Obj(name, parent, active).AddComponent<T>();
 
     static GameObject Button(string name, GameObject parent, bool active = true) => Add<Image>(name, parent, active).gameObject;
+
+    static GameObject Label(string name, string text, GameObject parent = null, bool active = true)
+    {
+        Text label = Add<Text>(name, parent, active);
+        label.text = text;
+        return label.gameObject;
+    }
 
     static void Loading()
     {
@@ -71,5 +78,44 @@ public static class Scenes
         shop.adcashpanal = Obj("adcashpanal", shopPanel, false);
         shop.realcashPanal = Obj("realcashPanal", shopPanel, false);
         shop.NO_Ads = Obj("NO_Ads", shopPanel, false);
+    }
+
+    static void SelectionScene()
+    {
+        // The camera legs start at the first vehicle; each vehicle stands near its leg's end.
+        Vector3 start = new Vector3(217.9f, 155.6531f, 760f);
+        Vector3[] parked = { new Vector3(213f, 153f, 766f), new Vector3(177f, 153f, 766f), new Vector3(188f, 153f, 742f), new Vector3(210f, 153f, 742f) };
+        ChairSelection chairs = Add<ChairSelection>("Camera");
+        chairs.transform.position = start;
+        chairs.PlayerBikes = new GameObject[4];
+        chairs.BikePrice = new GameObject[4];
+        chairs.PurchaseButton = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            chairs.PlayerBikes[i] = Obj("Rikhshaw" + (i + 1));
+            chairs.PlayerBikes[i].transform.position = parked[i];
+            chairs.BikePrice[i] = Obj("BikePrice" + i, active: i == 0);
+            chairs.PurchaseButton[i] = Button("PurchaseButton" + i, null, i == 0);
+        }
+        chairs.PurchaseLockedBike01 = Button("PurchaseLockedBike01", chairs.BikePrice[1]);
+        chairs.PurchaseLockedBike02 = Button("PurchaseLockedBike02", chairs.BikePrice[2]);
+        chairs.PurchaseLockedBike03 = Button("PurchaseLockedBike03", chairs.BikePrice[3]);
+        chairs.Bike02PriceText = Label("Bike02PriceText", "1000", chairs.BikePrice[1]);
+        chairs.Bike03PriceText = Label("Bike03PriceText", "2000", chairs.BikePrice[2]);
+        chairs.Bike04PriceText = Label("Bike04PriceText", "3000", chairs.BikePrice[3]);
+        chairs.NextBikeButton = Button("NextBikeButton", null);
+        chairs.PreviousBikebutton = Button("PreviousBikebutton", null, false);
+        chairs.NotEnoughtMoneyText = Obj("NotEnoughtMoneyText", active: false);
+        chairs.CashText = Add<Text>("CashText");
+
+        Add<CamAnimation>("AnimCamera").transform.position = start;
+        Add<Cameras1>("TurnCamera").transform.position = start;
+    }
+
+    static void LevelScene()
+    {
+        LevelSelecton levels = Add<LevelSelecton>("LevelSelecton");
+        levels.lock_buttons = new GameObject[9];
+        for (int i = 0; i < 9; i++) levels.lock_buttons[i] = Button("Lock" + (i + 2), null);
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using admob;
 using Heyzap;
 using UnityEngine;
@@ -35,4 +36,10 @@ public abstract class GameTest
     }
 
     protected static bool Shown(string name) => GameObject.Find(name) != null;
+
+    /// <summary>The object of that name, active or not.</summary>
+    protected static GameObject Named(string name) => Engine.objects.First(o => o.name == name);
+
+    protected static void Near(Vector3 expected, Vector3 actual) =>
+        Assert.True((expected - actual).magnitude < 0.01f, $"{actual} is not {expected}");
 }
