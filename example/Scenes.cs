@@ -12,7 +12,7 @@ public static class Scenes
         ("Main Menu", MenuScene),
         ("Rikhshaw Selection", SelectionScene),
         ("Level Selection", LevelScene),
-        ("Gameplay", () => { }),
+        ("Gameplay", GameplayScene),
     };
 
     static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
@@ -25,6 +25,21 @@ public static class Scenes
 
     static T Add<T>(string name, GameObject parent = null, bool active = true) where T : Component, new() =>
         Obj(name, parent, active).AddComponent<T>();
+
+    static GameObject Place(string name, GameObject parent, float x, float y, float z, string tag = "Untagged")
+    {
+        GameObject go = Obj(name, parent, tag: tag);
+        go.transform.position = new Vector3(x, y, z);
+        return go;
+    }
+
+    static GameObject Walker<T>(string name, GameObject parent, float x, float z, string tag = "Untagged") where T : Component, new()
+    {
+        GameObject walker = Place(name, parent, x, 0f, z, tag);
+        walker.AddComponent<T>();
+        walker.AddComponent<Animator>();
+        return walker;
+    }
 
     static GameObject Button(string name, GameObject parent, bool active = true) => Add<Image>(name, parent, active).gameObject;
 
@@ -117,5 +132,79 @@ public static class Scenes
         LevelSelecton levels = Add<LevelSelecton>("LevelSelecton");
         levels.lock_buttons = new GameObject[9];
         for (int i = 0; i < 9; i++) levels.lock_buttons[i] = Button("Lock" + (i + 2), null);
+    }
+
+    static void GameplayScene()
+    {
+        Image parking = Add<Image>("Parking");
+        parking.fillAmount = 0f;
+        GameObject[] vehicles = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            vehicles[i] = Obj("Rikhshaw" + (i + 1), tag: "Player");
+            Rikhshaw rikhshaw = vehicles[i].AddComponent<Rikhshaw>();
+            rikhshaw.Parking = parking;
+            rikhshaw.Passengers = new GameObject[2];
+            vehicles[i].AddComponent<Rigidbody>();
+            Place("Coaster1Target", vehicles[i], 0.5f, 1f, 0f);
+            Place("Coaster3Target", vehicles[i], -0.5f, 1f, 0f);
+        }
+        vehicles[0].AddComponent<Rikhshaw_1>();
+        vehicles[1].AddComponent<Rikhshaw_2>();
+        vehicles[2].AddComponent<Rikhshaw_3>();
+        vehicles[3].AddComponent<Rikhshaw_4>();
+        for (int i = 1; i <= 4; i++) Obj("Cam" + i, tag: "Cam" + i);
+        Obj("Light", tag: "Light");
+
+        GameObject select = Obj("Select_Controls"), complete = Obj("CompletePanal", active: false);
+        GameObject[] levels = new GameObject[10];
+        for (int i = 0; i < 10; i++)
+        {
+            GameObject level = levels[i] = Obj("Level" + (i + 1), active: false);
+            Arrow arrow = Add<Arrow>("Arrow", level);
+            arrow.Checkpoints = new[]
+            {
+                Place("Pick", level, 0f, 0f, 10f, "Pick"), Place("DropOff", level, 10f, 0f, 10f, "Drop"), Place("Park", level, -10f, 0f, 10f, "Park")
+            };
+            Place("Fail", level, 10f, 0f, 0f, "Fail");
+            Walker<MoveTowardsCoaster1>("Passenger", level, 3f, 0f, "Passanger");
+            Walker<MoveTowardsCoaster3>("Passenger1", level, -3f, 0f, "Passanger1");
+            Place("Drop", level, 2f, 0f, 3f);
+            Place("Drop1", level, -2f, 0f, 3f);
+            Place("BusStop", level, 0f, 0f, 3f, "BusStop");
+        }
+        // Level 7's coaster: riders walk to their seats on the carts; Cart2 leads to the stop.
+        GameObject coaster = levels[6];
+        GameObject cart2 = Place("Cart2", coaster, 20f, 0f, 0f, "Cart2"), cart3 = Place("Cart3", coaster, 20f, 0f, 4f, "Cart3"), cart4 = Place("Cart4", coaster, 20f, 0f, 8f, "Cart4");
+        cart2.AddComponent<CarEnd>().LevelCompletePanel = complete;
+        Place("Coaster2Target", cart2, 20f, 1f, 0f);
+        Place("Coaster5Target ", cart2, 20f, 1f, 1f);
+        Place("Coaster6Target", cart3, 20f, 1f, 4f);
+        Place("Coaster4Target", cart4, 20f, 1f, 8f);
+        Walker<MoveTowardsCoaster2>("Rider2", coaster, 17f, 0f);
+        Walker<MoveTowardsCoaster5>("Rider5", coaster, 17f, 1f);
+        Walker<MoveTowardsCoaster6>("Rider6", coaster, 17f, 4f);
+        Walker<MoveTowardsCoaster4>("Rider4", coaster, 17f, 8f);
+        Place("CoasterStop", coaster, 60f, 0f, 0f, "CoasterStop");
+
+        TOD_Sky sky = Add<TOD_Sky>("Sky");
+        sky.gameObject.AddComponent<TOD_Animation>();
+        sky.Components.BillboardTransform = Add<TOD_Billboard>("Billboard", sky.gameObject).transform;
+        Add<Rock>("Rock");
+
+        // Created after the vehicles, so its Start, which freezes time, runs after theirs.
+        GameManager manager = Add<GameManager>("GameManager");
+        manager.Select_Controls = select;
+        manager.Light_ON = Button("Light_ON", null, false);
+        manager.Light_OFF = Button("Light_OFF", null);
+        manager.Rateus_Panal = Obj("Rateus_Panal", active: false);
+        manager.healthbar = Add<Image>("Fuel");
+        manager.FailPanal = Obj("FailPanal", active: false);
+        manager.CompletePanal = complete;
+        manager.CashText = Add<Text>("CashText", complete);
+        manager.Pausepanal = Obj("Pausepanal", active: false);
+        manager.Cameras = new GameObject[4];
+        manager.Levels = levels;
+        manager.Rikhshaws = new GameObject[4];
     }
 }

@@ -173,7 +173,7 @@ public class GameManager : MonoBehaviour
 
 
        
-        if (Input.GetKey (KeyCode.Escape)) {
+        if (Input.GetKeyDown (KeyCode.Escape)) {
 
 			pause();
 		}
@@ -272,9 +272,9 @@ public class GameManager : MonoBehaviour
 
 		if (fuel	) {
 			// Drain is per frame, not per second: at 60 fps a full bar (1.0) empties in about 1250
-			// frames, roughly 21 seconds, faster on higher frame rates. With timeScale 0 it still
-			// drains if fuel is true.
-			healthbar.fillAmount -= 0.0008f;
+			// frames, roughly 21 seconds, faster on higher frame rates. Scaled by timeScale, so a
+			// frozen level does not drain.
+			healthbar.fillAmount -= 0.0008f * Time.timeScale;
 		}
 
 		// An empty fuel bar counts as a failure through the same Fail path.
@@ -452,8 +452,6 @@ public class GameManager : MonoBehaviour
 	public void pause ()
 	{
 
-		// Escape is read with GetKey, so holding it calls pause every frame and flips the panel on
-		// and off.
 		isPause = !isPause;
 		if (isPause) {
 
@@ -552,11 +550,11 @@ public class GameManager : MonoBehaviour
 	}
 
     /// <summary>
-    /// Resume does not clear isPause, so the next pause call flips it to false and unpauses instead
-    /// of pausing.
+    /// Resume clears isPause, so the next pause call pauses again.
     /// </summary>
     public void Resume()
     {
+        isPause = false;
         Time.timeScale = 1f;
         Pausepanal.SetActive(false);
        
@@ -601,6 +599,7 @@ public class GameManager : MonoBehaviour
         RCC_Settings.instance.useAccelerometerForSteering = false;
         Select_Controls.SetActive (false);
 		Time.timeScale = 1;
+		fuel = true;
 	}
 	public void Tild ()
 	{
@@ -608,6 +607,7 @@ public class GameManager : MonoBehaviour
         RCC_Settings.instance.useSteeringWheelForSteering = false;
         RCC_Settings.instance.useAccelerometerForSteering = true;
         Time.timeScale = 1;
+        fuel = true;
 	}
 
 	//End ...
