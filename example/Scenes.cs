@@ -43,9 +43,9 @@ public static class Scenes
 
     static GameObject Button(string name, GameObject parent, bool active = true) => Add<Image>(name, parent, active).gameObject;
 
-    static GameObject Label(string name, string text, GameObject parent = null, bool active = true)
+    static GameObject Label(string name, string text, GameObject parent)
     {
-        Text label = Add<Text>(name, parent, active);
+        Text label = Add<Text>(name, parent);
         label.text = text;
         return label.gameObject;
     }
