@@ -17,10 +17,10 @@ public class Arrow : MonoBehaviour {
 
 
 	/// <summary>
-	/// Entering any trigger advances to the next checkpoint.
+	/// Entering any trigger advances to the next checkpoint; past the last it stays there.
 	/// </summary>
 	void OnTriggerEnter ()
 	{
-       checkindex++;
+       if (checkindex < Checkpoints.Length - 1) checkindex++;
    	}
 }

@@ -189,8 +189,6 @@ public class GameManager : MonoBehaviour
         CashText.text = string.Format("Cash Awarded :{00}$", Cash);
 
         Debug.Log(GameManager.fuel);
-        // Index 4 and above matches no camera branch and resets to 0, so the old camera stays on
-        // for one frame before wrapping.
         if (camindex == 0)
         {
             Cameras[0].SetActive(true);
@@ -271,10 +269,9 @@ public class GameManager : MonoBehaviour
 
 
 		if (fuel	) {
-			// Drain is per frame, not per second: at 60 fps a full bar (1.0) empties in about 1250
-			// frames, roughly 21 seconds, faster on higher frame rates. Scaled by timeScale, so a
-			// frozen level does not drain.
-			healthbar.fillAmount -= 0.0008f * Time.timeScale;
+			// Drain is per second of scaled time: a full bar (1.0) empties in about 21 seconds at any
+			// frame rate, and a frozen level does not drain.
+			healthbar.fillAmount -= 0.048f * Time.deltaTime;
 		}
 
 		// An empty fuel bar counts as a failure through the same Fail path.
@@ -437,12 +434,12 @@ public class GameManager : MonoBehaviour
 
 
 	/// <summary>
-	/// Wrap-around back to camera 0 happens in Update.
+	/// After the fourth camera it wraps back to camera 0.
 	/// </summary>
 	public void ON_CAM_BUTTON()
 	{
 
-		camindex++;
+		camindex = (camindex + 1) % 4;
    
 	}
 

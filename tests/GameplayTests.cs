@@ -299,7 +299,7 @@ public class GameplayTests : GameTest
     }
 
     [Fact]
-    public void ArrowPointsAtTheCurrentCheckpointAndMovesOnWithEachTrigger()
+    public void ArrowPointsAtTheCurrentCheckpointAndMovesOnWithEachTriggerUpToTheLast()
     {
         Play();
         Transform arrow = GameObject.Find("Arrow").transform;
@@ -307,6 +307,8 @@ public class GameplayTests : GameTest
         Do("enter Arrow Pick", "wait 0.1");
         Near(new Vector3(0.707f, 0, 0.707f), arrow.forward);
         Do("enter Arrow DropOff", "wait 0.1");
+        Near(new Vector3(-0.707f, 0, 0.707f), arrow.forward);
+        Do("enter Arrow Park", "enter Arrow Fail", "wait 0.1");
         Near(new Vector3(-0.707f, 0, 0.707f), arrow.forward);
     }
 
