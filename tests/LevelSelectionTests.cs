@@ -49,7 +49,7 @@ public class LevelSelectionTests : GameTest
     public void EscapeGoesBackToVehicleSelection()
     {
         Host.Start(3);
-        Do("key Escape");
+        Engine.Key(KeyCode.Escape, 2);
         Assert.Equal("Rikhshaw Selection", Engine.sceneName);
     }
 }
