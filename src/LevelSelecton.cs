@@ -76,12 +76,12 @@ public class LevelSelecton : MonoBehaviour
 
 
 	 /// <summary>
-	 /// a is the 1-based level number GameManager.Awake maps to Levels[a-1].
+	 /// level is the 1-based level number GameManager.Awake maps to Levels[level-1].
 	 /// </summary>
-	 public void Level (int a )
+	 public void Level (int level )
    {
        
-        PlayerPrefs.SetInt("Level",a);
+        PlayerPrefs.SetInt("Level",level);
         admob.Admob.Instance().removeBanner("defaultBanner");
 
         SceneManager.LoadScene("Loading");
