@@ -41,16 +41,16 @@ public class TOD_Animation : MonoBehaviour
     protected void Update()
     {
         // Sin drives x and cos drives z, so 0 degrees moves only z and 90 degrees moves only x.
-        float clouds_angle    = Mathf.Sin(Mathf.Deg2Rad * WindDegrees);
-        float clouds_angle_2  = Mathf.Cos(Mathf.Deg2Rad * WindDegrees);
+        float clouds_dir_x    = Mathf.Sin(Mathf.Deg2Rad * WindDegrees);
+        float clouds_dir_z    = Mathf.Cos(Mathf.Deg2Rad * WindDegrees);
         // At WindSpeed 1 and 60 fps, each frame moves about 1.7e-5.
         float clouds_rotation = 0.001f * Time.deltaTime;
         float clouds_delta    = WindSpeed * clouds_rotation;
 
         Vector3 uv = CloudUV;
         uv.y += clouds_rotation * 0.1f;
-        uv.x -= clouds_delta * clouds_angle;
-        uv.z -= clouds_delta * clouds_angle_2;
+        uv.x -= clouds_delta * clouds_dir_x;
+        uv.z -= clouds_delta * clouds_dir_z;
 
         // Wraps each component into [0,1) so values stay small; -0.2 becomes 0.8.
         uv.x -= Mathf.Floor(uv.x);
